@@ -42,9 +42,8 @@ namespace QuadaDex
                 intDomCount = arrayDomainList.Length;
                 intBlnCnt = intDomCount - 1;
                 // Only the last label picks the server, so "co.uk" and "uk" go to the same host.
-                // Matching is case-sensitive, so "EXAMPLE.COM" looks for "COM", finds no case and
-                // goes to the default.
-                switch (arrayDomainList[intBlnCnt])
+                // The label is lowered first, so "EXAMPLE.COM" goes to the same host as "example.com".
+                switch (arrayDomainList[intBlnCnt].ToLowerInvariant())
                 {
                     case "ad": strServer = "whois.ripe.net"; break;
                     case "ae": strServer = "whois.aeda.net.ae"; break;
@@ -52,7 +51,7 @@ namespace QuadaDex
                     case "af": strServer = "whois.nic.af"; break;
                     case "ag": strServer = "whois.nic.ag"; break;
                     case "ai": strServer = "whois.ai"; break;
-                    case "al": strServer = "whois.ai"; break;
+                    case "al": strServer = "whois.ripe.net"; break;
                     case "am": strServer = "whois.amnic.net"; break;
                     case "arpa": strServer = "whois.iana.org"; break;
                     case "as": strServer = "whois.nic.as"; break;
@@ -66,7 +65,7 @@ namespace QuadaDex
                     case "bj": strServer = "whois.nic.bj"; break;
                     case "bo": strServer = "whois.nic.bo"; break;
                     case "by": strServer = "whois.ripe.net"; break;
-                    case "bz": strServer = "bzwhois.verisign-grs.co"; break;
+                    case "bz": strServer = "bzwhois.verisign-grs.com"; break;
                     case "ca": strServer = "whois.cira.ca"; break;
                     case "cat": strServer = "whois.cat"; break;
                     case "cc": strServer = "ccwhois.verisign-grs.com"; break;
@@ -75,7 +74,7 @@ namespace QuadaDex
                     case "ck": strServer = "whois.ck-nic.org.ck"; break;
                     case "cl": strServer = "whois.nic.cl"; break;
                     case "cn": strServer = "whois.cnnic.net.cn"; break;
-                    case "com": strServer = "whois.opensrs.net"; break;
+                    case "com": strServer = "whois.verisign-grs.com"; break;
                     case "coop": strServer = "whois.nic.coop"; break;
                     case "cx": strServer = "whois.nic.cx"; break;
                     case "cy": strServer = "whois.ripe.net"; break;
@@ -214,7 +213,7 @@ namespace QuadaDex
                     default: strServer = "whois.ripe.net"; break;
                 }
 
-                TcpClient TCPclient = new TcpClient();
+                using TcpClient TCPclient = new TcpClient();
                 // Port 43 is the standard whois port. Connect blocks until it succeeds or throws,
                 // and the throw lands in the catch below.
                 TCPclient.Connect(strServer, 43);

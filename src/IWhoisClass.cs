@@ -22,7 +22,7 @@ namespace QuadaDex
             string strResultFinal = string.Empty;
             try
             {
-                TcpClient TCPclient = new TcpClient();
+                using TcpClient TCPclient = new TcpClient();
                 TCPclient.Connect("whois.ripe.net", 43);
                 // The query is the trimmed text followed by a line break. Non-ASCII characters are
                 // sent as '?'.

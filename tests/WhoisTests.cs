@@ -29,6 +29,9 @@ namespace QuadaDex
 			string reply = LookUpInNewWindow<DWhoisForm>("buttonDWhois", "textBoxDomain", "example.com.tr");
 			Assert.StartsWith("% whois.nic.tr", reply);
 			Assert.Contains("registrant: Example Org", reply);
+			reply = LookUpInNewWindow<DWhoisForm>("buttonDWhois", "textBoxDomain", "example.com");
+			Assert.StartsWith("% whois.verisign-grs.com", reply);
+			Assert.Contains("domain:     example.com", reply);
 		}
 
 		[Fact]
@@ -45,8 +48,8 @@ namespace QuadaDex
 			string reply = DWhoisClass.GetWhois("example.dev");
 			Assert.StartsWith("% whois.ripe.net", reply);
 			Assert.Contains("domain:     example.dev", reply);
-			// whois.opensrs.net, the server for "com", has no records, so it does not resolve.
-			Assert.Equal(string.Empty, DWhoisClass.GetWhois("example.com"));
+			// whois.domain-registry.nl, the server for "nl", has no records, so it does not resolve.
+			Assert.Equal(string.Empty, DWhoisClass.GetWhois("example.nl"));
 		}
 
 		[Fact]
