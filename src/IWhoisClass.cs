@@ -16,7 +16,7 @@ namespace QuadaDex
         /// This always queries the same fixed host, whatever the address. It returns an empty
         /// string if anything throws.
         /// </summary>
-        public static string IpWhoisCek(string blnIPAdres)
+        public static string IpWhoisCek(string strIPAdres)
         {
             string strRESULTS = string.Empty;
             string strResultFinal = string.Empty;
@@ -26,7 +26,7 @@ namespace QuadaDex
                 TCPclient.Connect("whois.ripe.net", 43);
                 // The query is the trimmed text followed by a line break. Non-ASCII characters are
                 // sent as '?'.
-                string strKeyWord = blnIPAdres.Trim() + Environment.NewLine;
+                string strKeyWord = strIPAdres.Trim() + Environment.NewLine;
                 byte[] arrSentBuffer = Encoding.ASCII.GetBytes(strKeyWord.ToCharArray());
                 System.IO.Stream streSentData = TCPclient.GetStream();
                 streSentData.Write(arrSentBuffer, 0, strKeyWord.Length);
