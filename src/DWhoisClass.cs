@@ -37,13 +37,13 @@ namespace QuadaDex
                 string strDomain = DomainName.Trim();
                 string[] arrayDomainList;
                 int intDomCount;
-                int intBlnCnt;
+                int intLastIndex;
                 arrayDomainList = strDomain.Split('.');
                 intDomCount = arrayDomainList.Length;
-                intBlnCnt = intDomCount - 1;
+                intLastIndex = intDomCount - 1;
                 // Only the last label picks the server, so "co.uk" and "uk" go to the same host.
                 // The label is lowered first, so "EXAMPLE.COM" goes to the same host as "example.com".
-                switch (arrayDomainList[intBlnCnt].ToLowerInvariant())
+                switch (arrayDomainList[intLastIndex].ToLowerInvariant())
                 {
                     case "ad": strServer = "whois.ripe.net"; break;
                     case "ae": strServer = "whois.aeda.net.ae"; break;
