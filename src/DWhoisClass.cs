@@ -223,7 +223,7 @@ namespace QuadaDex
                 // ASCII turns any non-ASCII character into '?', so internationalised names must
                 // already be in their ASCII form. Because each ASCII character is one byte, the
                 // string length below equals the byte count.
-                byte[] arrSentBuffer = Encoding.ASCII.GetBytes(strKeyWord.ToCharArray());
+                byte[] arrSentBuffer = Encoding.ASCII.GetBytes(strKeyWord);
                 System.IO.Stream streSentData = TCPclient.GetStream();
                 streSentData.Write(arrSentBuffer, 0, strKeyWord.Length);
                 // Encoding.Default is the machine's ANSI code page, so accented text in a reply

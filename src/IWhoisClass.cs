@@ -27,7 +27,7 @@ namespace QuadaDex
                 // The query is the trimmed text followed by a line break. Non-ASCII characters are
                 // sent as '?'.
                 string strKeyWord = strIPAdres.Trim() + Environment.NewLine;
-                byte[] arrSentBuffer = Encoding.ASCII.GetBytes(strKeyWord.ToCharArray());
+                byte[] arrSentBuffer = Encoding.ASCII.GetBytes(strKeyWord);
                 System.IO.Stream streSentData = TCPclient.GetStream();
                 streSentData.Write(arrSentBuffer, 0, strKeyWord.Length);
                 System.IO.StreamReader StrmReaderRec = new System.IO.StreamReader(TCPclient.GetStream(), Encoding.Default);
